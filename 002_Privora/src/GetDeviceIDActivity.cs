@@ -1,0 +1,28 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Widget;
+using AndroidX.AppCompat.App;
+using AndroidX.Core.App;
+using AndroidX.Core.Content;
+using Com.Dortetia.Dexter;
+
+namespace Privora
+{
+    [Activity]
+    public class GetDeviceIDActivity : AppCompatActivity 
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+	        if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadPhoneState) != Permission.Granted)
+	        {
+                    }
+            else
+	        {
+	        }
+        }
+    }
+}
