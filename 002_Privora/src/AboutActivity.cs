@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using Mono.Data.Sqlite;
+using Xamarin.Essentials;
 
 namespace Privora
 {

@@ -111,6 +111,8 @@ namespace Privora
                 
                 //INSERT OPERATIONS START HERE
                 "INSERT INTO [accounts] ([inactive], [codes], [names], [category], [initial]) VALUES (0, 'I1', 'Sales', 'INCOME', 'I')",
+                "INSERT INTO [company] ([name1], [name2]) VALUES ('', '')",
+                "INSERT INTO [staff] ([inactive], [staffid], [names], [passwords], [slevel], [p1], [p2], [p3], [p4], [p5], [p6], [r1], [r2], [r3], [r4], [r5], [r6]) VALUES (0, 1, 'Administrator', '0dhrou', 'Administrator', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)",
                 "INSERT INTO [appset] ([pos_inc_tax], [pos_multi_cur], [pur_inc_tax], [pur_multi_cur], [stk_des_lookup], [stk_blk_sale], [stk_order_by_desc], [stk_show_code]) VALUES (1, 0, 0, 1, 1, 0, 1, 0)",
                 "INSERT INTO [currencies] ([codes], [names], [rate], [symbols]) VALUES ('USD', 'United States Dollar', 1.00,'$' )",
                 "INSERT INTO [currencies] ([codes], [names], [rate], [symbols]) VALUES ('ZWG', 'Zimbabwean Dollar', 14.00,'$' )",

@@ -12,7 +12,7 @@ using System;
 using Xamarin.Essentials;
 using Android.Telephony;
 using Android.Provider;
-using Dortetia.Dexter.Listener;
+using Dortetia.DexterLib.Listeners;
 
 namespace Privora
 {

@@ -10,7 +10,7 @@ using Mono.Data.Sqlite;
 using Android.Database;
 using Android;
 using System;
-using Dortetia.Dexter.Listener;
+using Dortetia.DexterLib.Listeners;
 using Xamarin.Essentials;
 using Android.Telephony;
 

@@ -195,10 +195,6 @@ namespace Privora
             additions1 = editText5.Text; additions2 = editText6.Text;
             logo = textView14.Text; 
             cursymbol = textView41.Text; curname = textView42.Text;
-            // The digit settings are read from text views: qdigits gets the ditt display, pdigits
-            // the time format and adigits the date format, and those values go into genset.
-            qdigits = textView43.Text; pdigits = textView44.Text;
-            adigits = textView45.Text; 
 
             var connection1 = new SqliteConnection("Data Source=" + dbPath);
             connection1.Open();

@@ -6,7 +6,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
-using Com.Dortetia.Dexter;
+using Dortetia.DexterLib;
 
 namespace Privora
 {

@@ -10,7 +10,7 @@ using Console = System.Console;
 
 namespace Privora
 {
-	[Activity(Theme = "@style/AppTheme", Label = "Login", NoHistory = true)]
+	[Activity(Theme = "@style/AppTheme", Label = "Login", NoHistory = true, MainLauncher = true)]
 	public class LoginActivity : AppCompatActivity
 	{
 		string epassword;

@@ -68,18 +68,18 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 			global::Dortetia.DexterLib.Listeners.Multi.BaseMultiplePermissionsListener __this = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.Listeners.Multi.BaseMultiplePermissionsListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Wraps the Java list without copying it, so changes through this IList are seen by
 			// Java.
-			System.Collections.Generic.IList<global::Dortetia.DexterLib.PermissionRequest> permissions = Android.Runtime.JavaList<global::Dortetia.DexterLib.PermissionRequest>.FromJniHandle (native_permissions, JniHandleOwnership.DoNotTransfer);
+			System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions = Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.PermissionRequest>.FromJniHandle (native_permissions, JniHandleOwnership.DoNotTransfer);
 			global::Dortetia.DexterLib.IPermissionToken token = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.IPermissionToken> (native_token, JniHandleOwnership.DoNotTransfer);
 			__this.OnPermissionRationaleShouldBeShown (permissions, token);
 		}
 
 		[Register ("onPermissionRationaleShouldBeShown", "(Ljava/util/List;Lcom/dortetia/dexter/PermissionToken;)V", "GetOnPermissionRationaleShouldBeShown_Ljava_util_List_Lcom_dortetia_dexter_PermissionToken_Handler")]
-		public virtual unsafe void OnPermissionRationaleShouldBeShown (System.Collections.Generic.IList<global::Dortetia.DexterLib.PermissionRequest> permissions, global::Dortetia.DexterLib.IPermissionToken token)
+		public virtual unsafe void OnPermissionRationaleShouldBeShown (System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions, global::Dortetia.DexterLib.IPermissionToken token)
 		{
 			const string __id = "onPermissionRationaleShouldBeShown.(Ljava/util/List;Lcom/dortetia/dexter/PermissionToken;)V";
 			// Builds a new local Java list reference from the managed list, which has to be freed
 			// after the call.
-			var native_permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.PermissionRequest>.ToLocalJniHandle (permissions);
+			var native_permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.PermissionRequest>.ToLocalJniHandle (permissions);
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				__args [0] = new JniArgumentValue (native_permissions);

@@ -94,21 +94,21 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 			// DoNotTransfer means these wrappers borrow the references Java passed in and do not
 			// release them.
 			var __this = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.Listeners.Multi.IMultiplePermissionsListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			var permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest>.FromJniHandle (native_permissions, JniHandleOwnership.DoNotTransfer)!;
-			var token = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.Listeners.IPermissionToken> (native_token, JniHandleOwnership.DoNotTransfer);
+			var permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.PermissionRequest>.FromJniHandle (native_permissions, JniHandleOwnership.DoNotTransfer)!;
+			var token = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.IPermissionToken> (native_token, JniHandleOwnership.DoNotTransfer);
 			__this.OnPermissionRationaleShouldBeShown (permissions, token!);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_onPermissionRationaleShouldBeShown_Ljava_util_List_Lcom_dortetia_dexter_PermissionToken_;
-		public unsafe void OnPermissionRationaleShouldBeShown (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest> permissions, global::Dortetia.DexterLib.Listeners.IPermissionToken token)
+		public unsafe void OnPermissionRationaleShouldBeShown (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions, global::Dortetia.DexterLib.IPermissionToken token)
 		{
 			// The ID is looked up on the first call and then cached; the global class_ref keeps
 			// the class and its IDs valid.
 			if (id_onPermissionRationaleShouldBeShown_Ljava_util_List_Lcom_dortetia_dexter_PermissionToken_ == IntPtr.Zero)
 				id_onPermissionRationaleShouldBeShown_Ljava_util_List_Lcom_dortetia_dexter_PermissionToken_ = JNIEnv.GetMethodID (class_ref, "onPermissionRationaleShouldBeShown", "(Ljava/util/List;Lcom/dortetia/dexter/PermissionToken;)V");
 			// This local list reference is released once the Java call returns.
-			IntPtr native_permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest>.ToLocalJniHandle (permissions);
+			IntPtr native_permissions = global::Android.Runtime.JavaList<global::Dortetia.DexterLib.Listeners.PermissionRequest>.ToLocalJniHandle (permissions);
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue (native_permissions);
 			__args [1] = new JValue (token == null ? IntPtr.Zero : ((global::Java.Lang.Object) token).Handle);
@@ -128,13 +128,13 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 		static void n_OnPermissionsChecked_Lcom_dortetia_dexter_MultiplePermissionsReport_ (IntPtr jnienv, IntPtr native__this, IntPtr native_report)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.Listeners.Multi.IMultiplePermissionsListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			var report = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport> (native_report, JniHandleOwnership.DoNotTransfer)!;
+			var report = global::Java.Lang.Object.GetObject<global::Dortetia.DexterLib.MultiplePermissionsReport> (native_report, JniHandleOwnership.DoNotTransfer)!;
 			__this.OnPermissionsChecked (report);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_onPermissionsChecked_Lcom_dortetia_dexter_MultiplePermissionsReport_;
-		public unsafe void OnPermissionsChecked (global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport report)
+		public unsafe void OnPermissionsChecked (global::Dortetia.DexterLib.MultiplePermissionsReport report)
 		{
 			if (id_onPermissionsChecked_Lcom_dortetia_dexter_MultiplePermissionsReport_ == IntPtr.Zero)
 				id_onPermissionsChecked_Lcom_dortetia_dexter_MultiplePermissionsReport_ = JNIEnv.GetMethodID (class_ref, "onPermissionsChecked", "(Lcom/dortetia/dexter/MultiplePermissionsReport;)V");
@@ -148,32 +148,32 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 
 	public class PermissionRationaleShouldBeShownEventArgs : global::System.EventArgs {
 
-		public PermissionRationaleShouldBeShownEventArgs (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest> permissions, global::Dortetia.DexterLib.Listeners.IPermissionToken token)
+		public PermissionRationaleShouldBeShownEventArgs (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions, global::Dortetia.DexterLib.IPermissionToken token)
 		{
 			this.permissions = permissions;
 			this.token = token;
 		}
 
-		global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest> permissions;
-		public global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest> Permissions {
+		global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions;
+		public global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> Permissions {
 			get { return permissions; }
 		}
 
-		global::Dortetia.DexterLib.Listeners.IPermissionToken token;
-		public global::Dortetia.DexterLib.Listeners.IPermissionToken Token {
+		global::Dortetia.DexterLib.IPermissionToken token;
+		public global::Dortetia.DexterLib.IPermissionToken Token {
 			get { return token; }
 		}
 	}
 
 	public class PermissionsCheckedEventArgs : global::System.EventArgs {
 
-		public PermissionsCheckedEventArgs (global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport report)
+		public PermissionsCheckedEventArgs (global::Dortetia.DexterLib.MultiplePermissionsReport report)
 		{
 			this.report = report;
 		}
 
-		global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport report;
-		public global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport Report {
+		global::Dortetia.DexterLib.MultiplePermissionsReport report;
+		public global::Dortetia.DexterLib.MultiplePermissionsReport Report {
 			get { return report; }
 		}
 	}
@@ -197,7 +197,7 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 		}
 
 		public global::System.EventHandler<global::Dortetia.DexterLib.Listeners.Multi.PermissionRationaleShouldBeShownEventArgs>? OnPermissionRationaleShouldBeShownHandler;
-		public void OnPermissionRationaleShouldBeShown (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.Multi.PermissionRequest> permissions, global::Dortetia.DexterLib.Listeners.IPermissionToken token)
+		public void OnPermissionRationaleShouldBeShown (global::System.Collections.Generic.IList<global::Dortetia.DexterLib.Listeners.PermissionRequest> permissions, global::Dortetia.DexterLib.IPermissionToken token)
 		{
 			// The handler is read once, so an unsubscribe between the check and the call cannot
 			// cause a NullReferenceException. With no handler attached, the callback does nothing.
@@ -207,7 +207,7 @@ namespace Dortetia.DexterLib.Listeners.Multi {
 		}
 
 		public global::System.EventHandler<global::Dortetia.DexterLib.Listeners.Multi.PermissionsCheckedEventArgs>? OnPermissionsCheckedHandler;
-		public void OnPermissionsChecked (global::Dortetia.DexterLib.Listeners.Multi.MultiplePermissionsReport report)
+		public void OnPermissionsChecked (global::Dortetia.DexterLib.MultiplePermissionsReport report)
 		{
 			var __h = OnPermissionsCheckedHandler;
 			if (__h != null)
