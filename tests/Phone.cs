@@ -31,16 +31,31 @@ namespace Privora.Tests
 			return Device.Launch (typeof (LoginActivity).Assembly);
 		}
 
-		/// <summary>Starts Privora and logs in; returns the main screen.</summary>
+		/// <summary>Logs in, starting Privora first unless its login screen is showing; returns the main screen.</summary>
 		public static Activity LogIn (string password = "admin")
 		{
-			Start ();
+			if (!(Device.Current is LoginActivity))
+				Start ();
 			Device.Type ("editPassword", password);
 			Device.Tap ("buttonLogin");
 			return Device.Current;
 		}
 
 		public static string Text (string id) => ((TextView) Device.Find (id)).Text;
+
+		public static string[] MenuIds ()
+		{
+			var menu = Device.Current.OptionsMenu;
+			var ids = new string [menu.Size ()];
+			for (int i = 0; i < ids.Length; i++)
+				ids [i] = Device.ResourceName ("id", menu.GetItem (i).ItemId);
+			return ids;
+		}
+
+		/// <summary>The texts of each row of a list, joined by "|".</summary>
+		public static List<string> Rows (string id)
+			=> Device.RowsOf ((AndroidX.RecyclerView.Widget.RecyclerView) Device.Find (id))
+				.ConvertAll (row => string.Join ("|", System.Linq.Enumerable.Select (System.Linq.Enumerable.OfType<TextView> (Device.Descendants (row)), t => t.Text)));
 
 		public static string LastMessage => Device.Messages.Count > 0 ? Device.Messages [Device.Messages.Count - 1] : null;
 
