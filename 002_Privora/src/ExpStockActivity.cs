@@ -20,9 +20,10 @@ using static Android.Views.View;
 namespace Privora
 {
     /// <summary>
-    /// Flattens every stock row into mItems as nine strings per row, in the order of the SELECT.
+    /// Flattens every stock row into mItems as nine strings per row, in the order of the SELECT,
+    /// and writes them to stock.csv under the header that ImpStockActivity reads.
     /// </summary>
-    [Activity(Label = "Import Stock", Theme = "@style/UtiTheme")]
+    [Activity(Label = "Export Stock", Theme = "@style/UtiTheme")]
     public class ExpStockActivity : AppCompatActivity
     {
         string dbPath = Connection.GetDbPath();
@@ -93,14 +94,14 @@ namespace Privora
         }
 
         /// <summary>
-        /// Nothing clears mItems first, so every click appends the whole stock table again and the
-        /// rows end up duplicated.
+        /// mItems is cleared first, so each click writes the stock table once.
         /// </summary>
         private async void Button1_Click(object sender, EventArgs e)
         {
             string cPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             if(cPath != null)
             {
+                mItems.Clear();
                 SqliteConnection connection = new SqliteConnection("Data Source=" + dbPath);
                 connection.Open();
                 SqliteCommand command = connection.CreateCommand();
@@ -187,6 +188,13 @@ namespace Privora
                 }
                 connection.Close();
 
+                // Fields are quoted so a comma in a description stays in its field.
+                var lines = new List<string> { "codes,descript,quantity,cost,types,special,sprice,groupid,taxcode" };
+                for (int i = 0; i < mItems.Count; i += 9)
+                    lines.Add(string.Join(",", mItems.GetRange(i, 9).ConvertAll(f => "\"" + f + "\"")));
+                string file = System.IO.Path.Combine(cPath, "stock.csv");
+                System.IO.File.WriteAllLines(file, lines);
+                Toast.MakeText(this, string.Format("{0} records were exported to {1}", lines.Count - 1, file), ToastLength.Short).Show();
             }
             else {
                 Toast.MakeText(this, "No folder is selected. Please try again.", ToastLength.Short).Show();

@@ -17,7 +17,7 @@ using Android.Telephony;
 namespace Privora
 {
     /// <summary>
-    /// All three buttons are wired to handlers with empty bodies, so tapping them has no effect.
+    /// Hub screen for exports; only the third button is wired to a screen.
     /// </summary>
     [Activity(Label = "Export Data", Theme = "@style/UtiTheme")]
     public class ExportActivity : AppCompatActivity
@@ -54,7 +54,8 @@ namespace Privora
 
         private void Button3_Click(object sender, EventArgs e)
         {
-
+            // Opens the stock CSV export.
+            StartActivity(new Intent(Application.Context, typeof(ExpStockActivity)));
         }
 
     }
