@@ -87,6 +87,16 @@ namespace Google.Android.Material.Snackbar
 	[Register ("com/google/android/material/snackbar/Snackbar", DoNotGenerateAcw = true)]
 	public sealed class Snackbar : Java.Lang.Object
 	{
+		public const int LengthLong = 0;
+
+		readonly string text;
+
+		Snackbar (string text) { this.text = text; }
+
+		public static Snackbar Make (View view, string text, int duration) => new Snackbar (text);
+
+		public void Show () => Device.Show ("Snackbar: " + text);
+
 		[Register ("com/google/android/material/snackbar/Snackbar$Callback", DoNotGenerateAcw = true)]
 		public class Callback : Java.Lang.Object { }
 	}
