@@ -36,18 +36,13 @@ namespace Android.Runtime
 	public struct JValue
 	{
 		[System.Runtime.InteropServices.FieldOffset (0)] IntPtr l;
-		[System.Runtime.InteropServices.FieldOffset (0)] long j;
 
 		public JValue (IntPtr value) : this () { l = value; }
-		public JValue (bool value) : this () { j = value ? 1 : 0; }
-		public JValue (int value) : this () { j = value; }
-		public JValue (long value) : this () { j = value; }
 	}
 
 	public class XAPeerMembers : JniPeerMembers
 	{
 		public XAPeerMembers (string jniPeerTypeName, Type managedPeerType) : base (jniPeerTypeName, managedPeerType) { }
-		public XAPeerMembers (string jniPeerTypeName, Type managedPeerType, bool isInterface) : base (jniPeerTypeName, managedPeerType) { }
 	}
 
 	public static class JNINativeWrapper
@@ -67,7 +62,6 @@ namespace Android.Runtime
 		}
 
 		public static IntPtr NewGlobalRef (IntPtr handle) => JavaVm.NewRef (JavaVm.Deref (handle));
-		public static IntPtr NewLocalRef (IntPtr handle) => JavaVm.NewRef (JavaVm.Deref (handle));
 		public static void DeleteLocalRef (IntPtr handle) => JavaVm.DeleteRef (handle);
 		public static void DeleteGlobalRef (IntPtr handle) => JavaVm.DeleteRef (handle);
 
@@ -141,11 +135,8 @@ namespace Android.Runtime
 		public static void CopyArray<T> (IntPtr src, T[] dest)
 		{
 			var java = (Array) JavaVm.Deref (src);
-			for (int i = 0; i < dest.Length && i < java.Length; i++) {
-				var value = java.GetValue (i);
-				if (!(dest [i] is IJavaObject current && value != null && JavaVm.Deref (current.Handle) == value))
-					dest [i] = (T) JavaValues.ToManaged (value, typeof (T));
-			}
+			for (int i = 0; i < dest.Length && i < java.Length; i++)
+				dest [i] = (T) JavaValues.ToManaged (java.GetValue (i), typeof (T));
 		}
 
 		public static void CopyArray<T> (T[] src, IntPtr dest)

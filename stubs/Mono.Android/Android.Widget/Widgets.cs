@@ -14,18 +14,9 @@ namespace Android.Text
 {
 	public class TextChangedEventArgs : EventArgs
 	{
-		public TextChangedEventArgs (IEnumerable<char> text, int start, int beforeCount, int afterCount)
-		{
-			Text = text;
-			Start = start;
-			BeforeCount = beforeCount;
-			AfterCount = afterCount;
-		}
+		public TextChangedEventArgs (IEnumerable<char> text) { Text = text; }
 
 		public IEnumerable<char> Text { get; }
-		public int Start { get; }
-		public int BeforeCount { get; }
-		public int AfterCount { get; }
 	}
 }
 
@@ -42,9 +33,8 @@ namespace Android.Widget
 		public string Text {
 			get => text;
 			set {
-				var before = text;
 				text = value ?? "";
-				TextChanged?.Invoke (this, new TextChangedEventArgs (text, 0, before.Length, text.Length));
+				TextChanged?.Invoke (this, new TextChangedEventArgs (text));
 			}
 		}
 
@@ -195,7 +185,6 @@ namespace Android.Widget
 		{
 			public MenuItemClickEventArgs (IMenuItem item) { Item = item; }
 			public IMenuItem Item { get; }
-			public bool Handled { get; set; }
 		}
 	}
 }

@@ -73,8 +73,6 @@ namespace Java.Interop
 				refs.Remove (handle);
 		}
 
-		internal static int RefCount { get { lock (gate) return refs.Count; } }
-
 		// ---- classes ----
 
 		public static JavaClass FindClass (string name)
@@ -234,28 +232,13 @@ namespace Java.Interop
 			var types = ParameterTypes (signature);
 			var values = new object [types.Count];
 			for (int i = 0; i < values.Length; i++)
-				values [i] = FromJni (types [i], args [i].l, args [i].j);
+				values [i] = types [i] == "I" ? (object) (int) args [i].j : Deref (args [i].l);
 			return values;
 		}
 
 		public static unsafe object[] ReadArguments (string signature, JValue* args)
 		{
 			return ReadArguments (signature, (JniArgumentValue*) args);
-		}
-
-		static object FromJni (string type, IntPtr l, long j)
-		{
-			switch (type [0]) {
-			case 'Z': return (j & 0xff) != 0;
-			case 'B': return (sbyte) j;
-			case 'C': return (char) j;
-			case 'S': return (short) j;
-			case 'I': return (int) j;
-			case 'J': return j;
-			case 'F': return BitConverter.Int32BitsToSingle ((int) j);
-			case 'D': return BitConverter.Int64BitsToDouble (j);
-			default: return Deref (l);
-			}
 		}
 
 		// ---- calls ----

@@ -23,11 +23,7 @@ namespace Java.Interop
 		[System.Runtime.InteropServices.FieldOffset (0)] internal long j;
 
 		public JniArgumentValue (IntPtr value) : this () { l = value; }
-		public JniArgumentValue (bool value) : this () { j = value ? 1 : 0; }
 		public JniArgumentValue (int value) : this () { j = value; }
-		public JniArgumentValue (long value) : this () { j = value; }
-		public JniArgumentValue (float value) : this () { j = BitConverter.SingleToInt32Bits (value); }
-		public JniArgumentValue (double value) : this () { j = BitConverter.DoubleToInt64Bits (value); }
 	}
 
 	public sealed class JniType
