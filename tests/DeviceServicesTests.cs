@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -36,6 +37,18 @@ namespace Privora.Tests
 			Device.Tap ("button1");
 		}
 
+		/// <summary>Runs a step on a phone whose language writes numbers with a decimal comma.</summary>
+		static void InGerman (Action step)
+		{
+			var culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+			try {
+				step ();
+			} finally {
+				CultureInfo.CurrentCulture = culture;
+			}
+		}
+
 		[Fact]
 		public void ImportStockTakesAThreeItemCsvAndRefusesOtherPicks ()
 		{
@@ -62,6 +75,21 @@ namespace Privora.Tests
 		}
 
 		[Fact]
+		public void ImportStockReadsEachRowOnItsOwnWithADecimalPoint ()
+		{
+			Phone.LogIn ();
+			var csv = Path.Combine (Docs, "items.csv");
+			File.WriteAllLines (csv, new [] { "codes,descript,quantity,cost,types,special,sprice,groupid,taxcode",
+				"A100,Bread,10,0.8,Stock,0,1.2,1,V", "A200,Milk,,,Stock,0,0.99,1,", "A300,Salt,ten,1,Stock,0,1,1,V", "A400,Sugar,5,1.5,Stock,0,2.25,2,E,extra" });
+			OpenImportStock ();
+			InGerman (() => PickInImportStock (csv));
+			Assert.Equal ("Toast: 3 records were imported successfully.", Phone.LastMessage);
+			Assert.Contains ("'ten'", Device.Messages [Device.Messages.Count - 2]);
+			Assert.Equal ("A100|10.0|0.8|1.2|V;A200|0.0|0.0|0.99|;A400|5.0|1.5|2.25|E",
+				Phone.Scalar ("SELECT group_concat(codes || '|' || quantity || '|' || cost || '|' || sprice || '|' || ifnull(taxcode, ''), ';') FROM stock"));
+		}
+
+		[Fact]
 		public void ExportedStockImportsBackAsTheSameRows ()
 		{
 			Phone.LogIn ();
@@ -71,7 +99,7 @@ namespace Privora.Tests
 			Device.Menu ("action_export");
 			Device.Tap ("button3");
 			Device.Tap ("button1");
-			Device.Tap ("button1");
+			InGerman (() => Device.Tap ("button1"));
 			var file = Path.Combine (Docs, "stock.csv");
 			Assert.Equal ("Toast: 2 records were exported to " + file, Phone.LastMessage);
 			Assert.Equal (3, File.ReadAllLines (file).Length);
@@ -80,7 +108,7 @@ namespace Privora.Tests
 			Device.Back ();
 			Device.Back ();
 			OpenImportStock ();
-			PickInImportStock (file);
+			InGerman (() => PickInImportStock (file));
 			Assert.Equal ("Toast: 2 records were imported successfully.", Phone.LastMessage);
 			Assert.Equal (2L, Phone.Scalar ("SELECT COUNT(*) FROM (SELECT 1 FROM stock GROUP BY codes, descript, quantity, cost, types, special, sprice, groupid, taxcode HAVING COUNT(*) = 2)"));
 		}
@@ -98,6 +126,7 @@ namespace Privora.Tests
 			Bluetooth ($"Headset,00:11:22:33:44:55,{Docs}/headset.bin;MPT-II,{Printer},{Docs}/printer.bin");
 			try {
 				Device.Tap ("button1");
+				Assert.False (File.Exists ($"{Docs}/headset.bin"));
 				var menu = Device.Popup.Menu;
 				Assert.Equal (new [] { "Headset", "MPT-II" }, Enumerable.Range (0, menu.Size ()).Select (i => menu.GetItem (i).Title));
 				Device.PopupItem (1);
@@ -105,6 +134,13 @@ namespace Privora.Tests
 				Device.Tap ("button3");
 				Assert.Equal (Printer, Phone.Scalar ("SELECT model1 FROM hardset"));
 				Assert.Equal ("MPT-II", Phone.Scalar ("SELECT pos_printer1 FROM hardset"));
+
+				// Stored settings show on the screen and are saved again as they were.
+				Phone.Execute ("UPDATE hardset SET port1 = 'USB', pos_printer1 = '80mm', port2 = 'Bluetooth', pos_printer2 = '58mm', model2 = '11:22', report_printer = '80mm', report_printer_port = 'USB'");
+				Device.Menu ("action_hardset");
+				Device.Select ("spinner6", 0);
+				Device.Tap ("button3");
+				Assert.Equal ($"USB|80mm|Bluetooth|58mm|{Printer}|11:22|58mm|USB", Phone.Scalar ("SELECT port1 || '|' || pos_printer1 || '|' || port2 || '|' || pos_printer2 || '|' || model1 || '|' || model2 || '|' || report_printer || '|' || report_printer_port FROM hardset"));
 			} finally {
 				Bluetooth (null);
 			}
@@ -154,7 +190,7 @@ namespace Privora.Tests
 			using var server = new RemoteServer ();
 			Assert.Equal (server.ConnectionString, Constants.connectionString);
 			Phone.LogIn ();
-			Phone.Execute ("INSERT INTO stock (codes, descript, quantity, sprice, supplierid) VALUES ('A100', 'Bread', 10, 1.2, 1), ('A200', 'Milk', 24, 0.99, 2)");
+			Phone.Execute ("INSERT INTO stock (codes, descript, quantity, sprice, supplierid) VALUES ('A100', 'Bread', 10, 1.2, 1), ('A200', 'Milk', 24, 0.99, 2), ('A300', 'Salt', NULL, NULL, NULL)");
 			Phone.Execute ("INSERT INTO suppliers (supplierid, suppname) VALUES (1, 'Bakers'), (2, 'Dairy')");
 			Device.Menu ("action_setts");
 			Device.Menu ("action_cloud");
@@ -162,7 +198,7 @@ namespace Privora.Tests
 			Device.Tap ("button2");
 			Device.Tap ("button3");
 			Assert.Equal (new [] { "1|Doe|Jane" }, server.Rows ("SELECT PersonID, LastName, FirstName FROM Persons"));
-			Assert.Equal (new [] { "A100|Bread|1.2|10|1|1", "A200|Milk|0.99|24|2|1" },
+			Assert.Equal (new [] { "A100|Bread|1.2|10|1|1", "A200|Milk|0.99|24|2|1", "A300|Salt|0|0|0|1" },
 				server.Rows ("SELECT codes, descript, sprice, quantity, supplierid, uploadedon > NOW() - INTERVAL 1 HOUR FROM stock ORDER BY codes"));
 			Assert.Equal (new [] { "1|Bakers", "2|Dairy" }, server.Rows ("SELECT supplierid, suppname FROM suppliers ORDER BY supplierid"));
 
@@ -170,6 +206,13 @@ namespace Privora.Tests
 			try {
 				Device.Tap ("button1");
 				Assert.StartsWith ("Toast: Error: MySqlConnector.MySqlException (0x80004005): Unable to connect", Phone.LastMessage);
+				Assert.IsType<SettingsActivity> (Device.Current);
+
+				// The first row that cannot go up ends the stock upload.
+				int shown = Device.Messages.Count;
+				Device.Menu ("action_cloud");
+				Device.Tap ("button2");
+				Assert.Single (Device.Messages.Skip (shown));
 				Assert.IsType<SettingsActivity> (Device.Current);
 			} finally {
 				Constants.connectionString = server.ConnectionString;

@@ -31,16 +31,23 @@ namespace Privora.Tests
 			Assert.Equal ("1|2|2", Phone.Scalar ("SELECT qdigits || '|' || pdigits || '|' || adigits FROM genset"));
 		}
 
+		static bool Checked (string id) => ((Android.Widget.Switch) Device.Find (id)).Checked;
+
 		[Fact]
 		public void ApplicationSettingsLoadAndSave ()
 		{
+			Phone.Start ();
+			Phone.Execute ("UPDATE appset SET pos_skip_disc = 0, pos_amount_qty = 1");
 			OpenSettings ("action_appset");
-			Assert.True (((Android.Widget.Switch) Device.Find ("switch34")).Checked);
-			Assert.False (((Android.Widget.Switch) Device.Find ("switch1")).Checked);
+			Assert.True (Checked ("switch34"));
+			Assert.False (Checked ("switch1"));
+			Assert.False (Checked ("switch4"));
+			Assert.True (Checked ("switch6"));
 			Device.Tap ("switch1");
+			Device.Tap ("switch9");
 			Device.Tap ("button1");
 			Assert.IsType<SettingsActivity> (Device.Current);
-			Assert.Equal ("1|1", Phone.Scalar ("SELECT pos_enb_cust || '|' || stk_order_by_desc FROM appset"));
+			Assert.Equal ("1|1|0|1|1|0|1", Phone.Scalar ("SELECT pos_enb_cust || '|' || stk_order_by_desc || '|' || pos_skip_disc || '|' || pos_amount_qty || '|' || pos_inc_tax || '|' || pos_multi_cur || '|' || pos_allow_topup FROM appset"));
 		}
 
 		[Fact]
@@ -98,7 +105,7 @@ namespace Privora.Tests
 			SaveUser ("Tom", "abc", "abc");
 			Assert.Equal (new[] { "Administrator|Administrator", "Tom|User" }, Phone.Rows ("recyclerView"));
 			Assert.Equal ("abc", Login.Decode ((string) Phone.Scalar ("SELECT passwords FROM staff WHERE names = 'Tom'")));
-			Assert.Equal ("001000001000", Phone.Scalar ("SELECT p1 || p2 || p3 || p4 || p5 || p6 || r1 || r2 || r3 || r4 || r5 || r6 FROM staff WHERE names = 'Tom'"));
+			Assert.Equal ("001011001000", Phone.Scalar ("SELECT p1 || p2 || p3 || p4 || p5 || p6 || r1 || r2 || r3 || r4 || r5 || r6 FROM staff WHERE names = 'Tom'"));
 
 			Device.Row ("recyclerView", 1);
 			Assert.Equal ("abc", Phone.Text ("txtpassword"));
@@ -123,6 +130,14 @@ namespace Privora.Tests
 			Assert.Equal ("Toast: System does not allow more than three Administrators", Phone.LastMessage);
 			Assert.IsType<SettingsActivity> (Device.Current);
 			Assert.Equal (3L, Phone.Scalar ("SELECT COUNT(*) FROM staff"));
+
+			// Ordinary users, and the three administrators themselves, are still saved.
+			Device.Menu ("action_userset");
+			Device.Tap ("button1");
+			SaveUser ("Eve", "abc", "abc");
+			Device.Row ("recyclerView", 1);
+			SaveUser ("Bea", "abcd", "abcd");
+			Assert.Equal (new[] { "Administrator|Administrator", "Bea|Administrator", "C|Administrator", "Eve|User" }, Phone.Rows ("recyclerView"));
 		}
 
 		[Fact]

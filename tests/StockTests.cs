@@ -56,6 +56,23 @@ namespace Privora.Tests
 		}
 
 		[Fact]
+		public void EmptyValuesListAsZeroAndTheCardKeepsTheSupplierId ()
+		{
+			Phone.LogIn ();
+			Phone.Execute ("INSERT INTO suppliers (supplierid, suppname) VALUES (5, 'Bakers'), (9, 'Dairy')");
+			Phone.Execute ("INSERT INTO stock (codes, descript, quantity, sprice, supplierid) VALUES ('A1', 'Apples', 5, 2.5, 9), ('B1', 'Bananas', NULL, NULL, NULL)");
+			Device.Menu ("action_stock");
+			Assert.Equal (new[] { "Apples|On hand:  x 5|$2.50|id: 1", "Bananas|On hand:  x 0|$0.00|id: 2" }, Phone.Rows ("recyclerView"));
+
+			Device.Row ("recyclerView", 0);
+			Device.Tap ("button1");
+			Device.Row ("recyclerView", 1);
+			Device.Select ("spinner1", 1);
+			Device.Tap ("button1");
+			Assert.Equal ("9|9", Phone.Scalar ("SELECT group_concat(supplierid, '|') FROM stock"));
+		}
+
+		[Fact]
 		public void WithoutAnAverageCostTheCardTakesGrossProfitFromCostAndShowsNoMarkup ()
 		{
 			Phone.LogIn ();

@@ -177,6 +177,17 @@ namespace Privora
                 pos_skip_tax = 0;
             }
 
+            var val6 = reader["pos_amount_qty"];
+            if (!string.IsNullOrEmpty(val6.ToString()))
+            {
+                //If not, we'll convert the string to Int
+                pos_amount_qty = Convert.ToInt32(val6);
+            }
+            else
+            {
+                pos_amount_qty = 0;
+            }
+
             var val7 = reader["pos_inc_tax"];
             if (!string.IsNullOrEmpty(val7.ToString()))
             {
@@ -379,10 +390,6 @@ namespace Privora
             }
 
             conn.Close();
-
-            pos_skip_disc = 1;
-            pos_skip_tax = 1;
-            pos_print_long_desc = 1;
 
             switch1 = FindViewById<Switch>(Resource.Id.switch1);
             if (pos_enb_cust == 1)
@@ -888,7 +895,7 @@ namespace Privora
             conn.Open();
 
             SqliteCommand cmds = conn.CreateCommand();
-            cmds.CommandText = "UPDATE [appset] SET pos_enb_cust = '" + s1.ToString() + "', pos_enb_price = '" + s2.ToString() + "', pos_skip_qty = '" + s3.ToString() + "', pos_skip_disc = '" + s4.ToString() + "', pos_skip_tax = '" + s5.ToString() + "',  pos_amount_qty = '" + s6.ToString() + "', pos_inc_tax = '" + s7.ToString() + "', pos_multi_cur = '" + s8.ToString() + "', pos_inc_tax = '" + s9.ToString() + "', pos_multi_cur = '" + s10.ToString() + "', pos_print_cust_name = '" + s11.ToString() + "', pos_print_cust_det = '" + s12.ToString() + "', pos_print_code = '" + s13.ToString() + "', pos_print_qty = '" + s14.ToString() + "', pos_print_disc = '" + s15.ToString() + "',pur_inc_tax = '" + s5.ToString() + "', pos_print_cust_name = '" + s11.ToString() + "', pos_print_cust_det = '" + s12.ToString() + "', pos_print_code = '" + s13.ToString() + "', pos_print_qty = '" + s14.ToString() + "', pos_print_disc = '" + s15.ToString() + "', pos_print_tax = '" + s16.ToString() + "', pos_print_logo = '" + s17.ToString() + "', pos_print_long_desc = '" + s19.ToString() + "', pos_print_barcode = '" + s20.ToString() + "', pur_inc_tax = '" + s21.ToString() + "', pur_multi_cur = '" + s22.ToString() + "', stk_blk_sale = '" + s31.ToString() + "', stk_show_ledgerstyle = '" + s33.ToString() + "', stk_order_by_desc = '" + s34.ToString() + "', stk_order_by_group = '" + s35.ToString() + "'";
+            cmds.CommandText = "UPDATE [appset] SET pos_enb_cust = '" + s1.ToString() + "', pos_enb_price = '" + s2.ToString() + "', pos_skip_qty = '" + s3.ToString() + "', pos_skip_disc = '" + s4.ToString() + "', pos_skip_tax = '" + s5.ToString() + "',  pos_amount_qty = '" + s6.ToString() + "', pos_inc_tax = '" + s7.ToString() + "', pos_multi_cur = '" + s8.ToString() + "', pos_allow_topup = '" + s9.ToString() + "', pos_print_cust_name = '" + s11.ToString() + "', pos_print_cust_det = '" + s12.ToString() + "', pos_print_code = '" + s13.ToString() + "', pos_print_qty = '" + s14.ToString() + "', pos_print_disc = '" + s15.ToString() + "',pur_inc_tax = '" + s5.ToString() + "', pos_print_cust_name = '" + s11.ToString() + "', pos_print_cust_det = '" + s12.ToString() + "', pos_print_code = '" + s13.ToString() + "', pos_print_qty = '" + s14.ToString() + "', pos_print_disc = '" + s15.ToString() + "', pos_print_tax = '" + s16.ToString() + "', pos_print_logo = '" + s17.ToString() + "', pos_print_long_desc = '" + s19.ToString() + "', pos_print_barcode = '" + s20.ToString() + "', pur_inc_tax = '" + s21.ToString() + "', pur_multi_cur = '" + s22.ToString() + "', stk_blk_sale = '" + s31.ToString() + "', stk_show_ledgerstyle = '" + s33.ToString() + "', stk_order_by_desc = '" + s34.ToString() + "', stk_order_by_group = '" + s35.ToString() + "'";
             int rows = cmds.ExecuteNonQuery();
 
             conn.Close();

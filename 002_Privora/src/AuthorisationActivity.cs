@@ -41,6 +41,7 @@ namespace Privora
                 {
                     string p1 = ed1.Text.Trim();
                     epassword = Company.Encode(p1);
+                    nCount = 0;
                     conn.Open();
                     SqliteCommand cmds = conn.CreateCommand();
                     cmds.CommandText = "SELECT * FROM [staff]";
@@ -62,7 +63,7 @@ namespace Privora
                         }
                     }
                     conn.Close();
-                    if (nCount == 1)
+                    if (nCount >= 1)
                     {
                         Intent intent = new Intent(this, typeof(DestroyActivity));
                         intent.PutExtra("activity", "");

@@ -161,10 +161,16 @@ namespace Privora
         {
             // Connect to the printer
             ConnectToPrinter(model1);
-            // Generate the receipt text and send it to the printer
-            string receiptText = GenerateReceiptText();
-            SendDataToPrinter(receiptText);
-            Disconnect();
+            try
+            {
+                // Generate the receipt text and send it to the printer
+                string receiptText = GenerateReceiptText();
+                SendDataToPrinter(receiptText);
+            }
+            finally
+            {
+                Disconnect();
+            }
         }
 
         // Function to connect to the printer using Bluetooth
@@ -378,6 +384,7 @@ namespace Privora
             receiptBuilder.AppendLine("--------------------------------");
             receiptBuilder.AppendLine("");
 
+            connection.Close();
             return receiptBuilder.ToString();
             }
         }
@@ -393,9 +400,8 @@ namespace Privora
         }
 
         /// <summary>
-        /// Connects to the first bonded device whose name contains one of the keywords. The last
-        /// condition also accepts any device with a BluetoothClass, so a device can be chosen even
-        /// when its name does not match.
+        /// Connects to the first bonded device whose name contains one of the keywords, or whose
+        /// class is an imaging device (printers), and closes the link again once it is up.
         /// </summary>
         public static bool ConnectToAutoDiscoveredPrinter()
         {
@@ -407,11 +413,11 @@ namespace Privora
 
             // Find the first paired POS printer
             BluetoothDevice device = adapter.BondedDevices
-                .FirstOrDefault(device => device.Name.Contains("Printer", StringComparison.OrdinalIgnoreCase) ||
+                .FirstOrDefault(device => device.Name != null && (device.Name.Contains("Printer", StringComparison.OrdinalIgnoreCase) ||
                                           device.Name.Contains("58mm", StringComparison.OrdinalIgnoreCase) ||
                                           device.Name.Contains("POS", StringComparison.OrdinalIgnoreCase) ||
-                                          device.Name.Contains("MPT", StringComparison.OrdinalIgnoreCase) ||
-                                          device.BluetoothClass != null);
+                                          device.Name.Contains("MPT", StringComparison.OrdinalIgnoreCase)) ||
+                                          device.BluetoothClass?.MajorDeviceClass == MajorDeviceClass.Imaging);
 
             if (device == null)
                 return false;
@@ -423,7 +429,8 @@ namespace Privora
                 try
                 {
                     socket.Connect();
-                    // Connection successful, you're connected to the printer (or potential printer)
+                    // The printer (or potential printer) answered; nothing keeps this link.
+                    socket.Close();
                     return true;
                 }
                 catch 

@@ -28,13 +28,14 @@ namespace Privora
             //Create Database
             if (File.Exists(dbPath) == false)
             {
-                // Creating the file comes first because the File.Exists check above is the only
-                // gate. From here on, every later call treats the database as built, whatever the
-                // state of its tables.
-                SqliteConnection.CreateFile(dbPath);
-                // The connection string is just "Data Source=" followed by the same path. It has
+                // The tables are built in a temporary file that takes the real name only when
+                // every statement has run, so a failed or interrupted first launch builds it again.
+                string tmpPath = dbPath + ".tmp";
+                File.Delete(tmpPath + "-journal");
+                SqliteConnection.CreateFile(tmpPath);
+                // The connection string is just "Data Source=" followed by that path. It has
                 // to point at the file created above, or the tables land in a different database.
-                conn = new SqliteConnection("Data Source=" + dbPath);
+                conn = new SqliteConnection("Data Source=" + tmpPath);
                
 
                 // The array runs strictly in order, so every CREATE TABLE must stay ahead of the
@@ -161,7 +162,7 @@ namespace Privora
                 conn.Open();
 
                 // Each statement executes on its own, with no surrounding transaction. If one
-                // throws, the rows and tables already created stay in the file.
+                // throws, the rows and tables already created stay in the temporary file.
                 foreach (string s in insert)
                 {
                     // Each statement gets its own command object from the open connection.
@@ -172,9 +173,10 @@ namespace Privora
                     myCommand.ExecuteNonQuery();
                 }
 
-                // Closing here happens only when every statement succeeded. An exception from the
-                // loop leaves this line unreached.
+                // Closing and renaming happen only when every statement succeeded. An exception
+                // from the loop leaves these lines unreached.
                 conn.Close();
+                File.Move(tmpPath, dbPath);
             }
 
             // The path is returned whether or not the tables were built on this call.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Android.App;
 using Android.Content;
@@ -175,14 +176,13 @@ namespace Privora
                         // Add the fields to the list items
                         mItems.Add(codes);
                         mItems.Add(descript);
-                        // decimal.ToString uses the current culture, so the decimal separator may
-                        // be a comma.
-                        mItems.Add(dQuantity.ToString());
-                        mItems.Add(dCost.ToString());
+                        // Numbers are written with a decimal point, as the import reads them.
+                        mItems.Add(dQuantity.ToString(CultureInfo.InvariantCulture));
+                        mItems.Add(dCost.ToString(CultureInfo.InvariantCulture));
                         mItems.Add(types);
-                        mItems.Add(dSpecial.ToString());
-                        mItems.Add(dSprice.ToString());
-                        mItems.Add(dGroupid.ToString());
+                        mItems.Add(dSpecial.ToString(CultureInfo.InvariantCulture));
+                        mItems.Add(dSprice.ToString(CultureInfo.InvariantCulture));
+                        mItems.Add(dGroupid.ToString(CultureInfo.InvariantCulture));
                         mItems.Add(taxcode);
                     }
                 }

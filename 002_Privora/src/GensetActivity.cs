@@ -222,6 +222,7 @@ namespace Privora
                     Finish();
                 }
             }
+            connection1.Close();
 
             // lok is never reset, so after one successful save, later taps still write genset even
             // if the company update changes nothing.
@@ -253,6 +254,7 @@ namespace Privora
                     }
 
                 }
+                connection2.Close();
             }
 
         }

@@ -132,6 +132,42 @@ namespace Privora
                 {
                     condense2 = Convert.ToInt32(condense2_);
                 }
+                object model1_ = rObj["model1"];
+                if (!String.IsNullOrEmpty(model1_.ToString()))
+                {
+                    model1 = Convert.ToString(model1_);
+                }
+                else
+                {
+                    model1 = "";
+                }
+                object model2_ = rObj["model2"];
+                if (!String.IsNullOrEmpty(model2_.ToString()))
+                {
+                    model2 = Convert.ToString(model2_);
+                }
+                else
+                {
+                    model2 = "";
+                }
+                object report_Printer_ = rObj["report_printer"];
+                if (!String.IsNullOrEmpty(report_Printer_.ToString()))
+                {
+                    report_Printer = Convert.ToString(report_Printer_);
+                }
+                else
+                {
+                    report_Printer = "";
+                }
+                object report_Printer_Port_ = rObj["report_printer_port"];
+                if (!String.IsNullOrEmpty(report_Printer_Port_.ToString()))
+                {
+                    report_Printer_Port = Convert.ToString(report_Printer_Port_);
+                }
+                else
+                {
+                    report_Printer_Port = "";
+                }
             }
             conn.Close();
 
@@ -183,8 +219,8 @@ namespace Privora
             // Selecting before the adapter is attached has no item to select; the adapter's
             // default first item is what actually shows.
             spinner1.SetSelection(position);
-            // ItemSelected also fires when the adapter is attached, so the loaded port1 is
-            // overwritten by the spinner's selected item before the user touches it.
+            // ItemSelected also fires for the selected item once the screen is laid out, so each
+            // spinner below selects its loaded value, when the list holds it, to keep that value.
             spinner1.ItemSelected += Spinner1_ItemSelected;
 
             var adapter = ArrayAdapter.CreateFromResource(
@@ -192,6 +228,7 @@ namespace Privora
 
             adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner1.Adapter = adapter;
+            spinner1.SetSelection(adapter.GetPosition(port1));
 
             spinner2 = FindViewById<Spinner>(Resource.Id.spinner2);
             int position2 = 0;
@@ -202,9 +239,10 @@ namespace Privora
 
             adapter2.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner2.Adapter = adapter2;
-            // Setting the selection after attaching the adapter makes it take effect, and the
-            // resulting event overwrites pos_Printer1 read from the database.
+            // Setting the selection after attaching the adapter makes it take effect; the loaded
+            // pos_Printer1 then replaces the default position.
             spinner2.SetSelection(position2);
+            spinner2.SetSelection(adapter2.GetPosition(pos_Printer1));
 
             spinner3 = FindViewById<Spinner>(Resource.Id.spinner3);
             // Spinners 3 and 4 start on the second list entry, so the second printer's port and
@@ -218,6 +256,7 @@ namespace Privora
             adapter3.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner3.Adapter = adapter3;
             spinner3.SetSelection(position3);
+            spinner3.SetSelection(adapter3.GetPosition(port2));
 
             spinner4 = FindViewById<Spinner>(Resource.Id.spinner4);
             int position4 = 1;
@@ -229,6 +268,7 @@ namespace Privora
             adapter4.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner4.Adapter = adapter4;
             spinner4.SetSelection(position4);
+            spinner4.SetSelection(adapter4.GetPosition(pos_Printer2));
 
             spinner5 = FindViewById<Spinner>(Resource.Id.spinner5);
             int position5 = 0;
@@ -241,6 +281,7 @@ namespace Privora
 
             adapter5.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner5.Adapter = adapter5;
+            spinner5.SetSelection(adapter5.GetPosition(report_Printer_Port));
 
             spinner6 = FindViewById<Spinner>(Resource.Id.spinner6);
             int position6 = 0;
@@ -252,6 +293,7 @@ namespace Privora
             adapter6.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner6.Adapter = adapter6;
             spinner6.SetSelection(position6);
+            spinner6.SetSelection(adapter6.GetPosition(report_Printer));
             
             button1 = FindViewById<Button>(Resource.Id.button1);
             button1.Click += Button1_Click;
@@ -415,7 +457,7 @@ namespace Privora
 
             // The UPDATE has no WHERE clause, so every hardset row is overwritten; with no row
             // present nothing changes and the error toast shows.
-            command.CommandText = "UPDATE [hardset] SET use_pos_printer1 = $use_POS_Printer1, use_pos_printer2 = $use_POS_Printer2, port1 = $port1, port2 = $port2, pos_printer1 = $pos_Printer1, pos_printer2 = $pos_Printer2, condense1 = $condense1, condense2 = $condense2, model1 = $model1, model2 = $model2";
+            command.CommandText = "UPDATE [hardset] SET use_pos_printer1 = $use_POS_Printer1, use_pos_printer2 = $use_POS_Printer2, port1 = $port1, port2 = $port2, pos_printer1 = $pos_Printer1, pos_printer2 = $pos_Printer2, condense1 = $condense1, condense2 = $condense2, model1 = $model1, model2 = $model2, report_printer = $report_Printer, report_printer_port = $report_Printer_Port";
 
             command.Parameters.AddWithValue("$use_POS_Printer1", use_POS_Printer1);
             command.Parameters.AddWithValue("$use_POS_Printer2", use_POS_Printer2);
@@ -425,9 +467,11 @@ namespace Privora
             command.Parameters.AddWithValue("$pos_Printer2", pos_Printer2);
             command.Parameters.AddWithValue("$condense1", condense1);
             command.Parameters.AddWithValue("$condense2", condense2);
-            // model2 is never assigned in this class, so it is saved as null.
+            // model2 is saved as loaded; model1 too unless a printer was picked.
             command.Parameters.AddWithValue("$model1", model1);
             command.Parameters.AddWithValue("$model2", model2);
+            command.Parameters.AddWithValue("$report_Printer", report_Printer);
+            command.Parameters.AddWithValue("$report_Printer_Port", report_Printer_Port);
 
             int result = command.ExecuteNonQuery();
             conn.Close();

@@ -9,6 +9,7 @@ using System;
 using System.IO;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -20,8 +21,7 @@ namespace Privora
     public class ImpStockActivity : AppCompatActivity
     {
 		/// <summary>
-		/// Row values live in fields across loop iterations, so a blank cell keeps the value from
-		/// the previous row rather than resetting.
+		/// Row values live in fields that the import empties at the start of each row.
 		/// </summary>
 		DataTable stock;
         string codes, description, taxcode, types;
@@ -102,58 +102,62 @@ namespace Privora
                     
                     foreach (DataRow stockRow in stock.Rows)
                     {
-                        object vCodes = stockRow[0];
-                        if (!String.IsNullOrEmpty(vCodes.ToString()))
-                        {
-                            codes = vCodes.ToString();
-                        }
-                        object vDescription = stockRow[1];
-                        if (!String.IsNullOrEmpty(vDescription.ToString()))
-                        {
-                            description = vDescription.ToString();
-                        }
-                        object vQuantity = stockRow[2];
-                        if (!String.IsNullOrEmpty(vQuantity.ToString()))
-                        {
-                            // Convert.ToDecimal parses with the current culture; a non-numeric
-                            // cell throws outside the try block and aborts the remaining rows.
-                            quantity = Convert.ToDecimal(vQuantity);
-                        }
-                        object vCost = stockRow[3];
-                        if (!String.IsNullOrEmpty(vCost.ToString()))
-                        {
-                            cost = Convert.ToDecimal(vCost);
-                        }
-                        object vTypes = stockRow[4];
-                        if (!String.IsNullOrEmpty(vTypes.ToString()))
-                        {
-                            types = vTypes.ToString();
-                        }
-                        object vSpecial = stockRow[5];
-                        if (!String.IsNullOrEmpty(vSpecial.ToString()))
-                        {
-                            special = Convert.ToDecimal(vSpecial);
-                        }
-                        object vSprice = stockRow[6];
-                        if (!String.IsNullOrEmpty(vSprice.ToString()))
-                        {
-                            sprice = Convert.ToDecimal(vSprice);
-                        }
-                        object vGroupid = stockRow[7];
-                        if (!String.IsNullOrEmpty(vGroupid.ToString()))
-                        {
-                            groupid = Convert.ToInt32(vGroupid);
-                        }
-                        object vTaxcode = stockRow[8];
-                        if (!String.IsNullOrEmpty(vTaxcode.ToString()))
-                        {
-                            taxcode = vTaxcode.ToString();
-                        }
-                        
-                        // A failed insert shows a toast and skips only that row; nCount2 counts
-                        // just the rows that ran without throwing.
+                        // A row that cannot be read or inserted shows a toast and is skipped; nCount2
+                        // counts just the rows that ran without throwing.
                         try
                         {
+                            // Each row starts empty, so a blank cell takes no value from the row before.
+                            codes = description = types = taxcode = null;
+                            quantity = cost = special = sprice = 0.000M; groupid = 0;
+
+                            object vCodes = stockRow[0];
+                            if (!String.IsNullOrEmpty(vCodes.ToString()))
+                            {
+                                codes = vCodes.ToString();
+                            }
+                            object vDescription = stockRow[1];
+                            if (!String.IsNullOrEmpty(vDescription.ToString()))
+                            {
+                                description = vDescription.ToString();
+                            }
+                            object vQuantity = stockRow[2];
+                            if (!String.IsNullOrEmpty(vQuantity.ToString()))
+                            {
+                                // Numbers are read with a decimal point whatever the phone's
+                                // language; a non-numeric cell throws and skips the row.
+                                quantity = Convert.ToDecimal(vQuantity, CultureInfo.InvariantCulture);
+                            }
+                            object vCost = stockRow[3];
+                            if (!String.IsNullOrEmpty(vCost.ToString()))
+                            {
+                                cost = Convert.ToDecimal(vCost, CultureInfo.InvariantCulture);
+                            }
+                            object vTypes = stockRow[4];
+                            if (!String.IsNullOrEmpty(vTypes.ToString()))
+                            {
+                                types = vTypes.ToString();
+                            }
+                            object vSpecial = stockRow[5];
+                            if (!String.IsNullOrEmpty(vSpecial.ToString()))
+                            {
+                                special = Convert.ToDecimal(vSpecial, CultureInfo.InvariantCulture);
+                            }
+                            object vSprice = stockRow[6];
+                            if (!String.IsNullOrEmpty(vSprice.ToString()))
+                            {
+                                sprice = Convert.ToDecimal(vSprice, CultureInfo.InvariantCulture);
+                            }
+                            object vGroupid = stockRow[7];
+                            if (!String.IsNullOrEmpty(vGroupid.ToString()))
+                            {
+                                groupid = Convert.ToInt32(vGroupid);
+                            }
+                            object vTaxcode = stockRow[8];
+                            if (!String.IsNullOrEmpty(vTaxcode.ToString()))
+                            {
+                                taxcode = vTaxcode.ToString();
+                            }
+
                             using (SqliteConnection conn = new SqliteConnection("Data Source=" + dbPath))
                             {
                                 conn.Open();
@@ -237,9 +241,9 @@ namespace Privora
                     }
                     else
                     {
-                        // A row with more fields than headers makes Rows.Add throw; a shorter row
-                        // leaves the remaining columns empty.
-                        dt.Rows.Add(fields);
+                        // Fields beyond the header's columns are dropped; a shorter row leaves the
+                        // remaining columns empty.
+                        dt.Rows.Add(fields.Take(dt.Columns.Count).ToArray());
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using AndroidX.AppCompat.App;
@@ -30,11 +31,10 @@ namespace Privora
 			string[] lines = System.IO.File.ReadAllLines(fullPath);
 			// Drops the header line.
 			lines = lines.Skip(1).ToArray();
-			// One is subtracted from the count after the header is dropped, so the last data line
-			// is never imported; with 5 data lines, 4 are read.
-			int nCount3 = lines.Length - 1;
-			// Files with fewer than three data lines import nothing and return 0.
-			if (nCount3 > 1)
+			// Every data line after the header is imported.
+			int nCount3 = lines.Length;
+			// A file with only its header imports nothing and returns 0.
+			if (nCount3 > 0)
 			{
 				for (int i = 0; i < nCount3; i++)
 				{
@@ -68,9 +68,8 @@ namespace Privora
 					{
 						quantityStr = "0";
 					}
-					// float.Parse uses the current culture, so the decimal separator depends on
-					// device settings.
-					quantity = float.Parse(quantityStr);
+					// Numbers are read with a decimal point whatever the device's language.
+					quantity = float.Parse(quantityStr, CultureInfo.InvariantCulture);
 					currentline = currentline.Substring(qindex + 1);
 
 					int cindex = currentline.IndexOf(",");
@@ -79,7 +78,7 @@ namespace Privora
 					{
 						costStr = "0";
 					}
-					cost = float.Parse(costStr);
+					cost = float.Parse(costStr, CultureInfo.InvariantCulture);
 					currentline = currentline.Substring(cindex + 1);
 
 					int tindex = currentline.IndexOf(",");
@@ -96,7 +95,7 @@ namespace Privora
 					{
 						specialStr = "0";
 					}
-					special = float.Parse(specialStr);
+					special = float.Parse(specialStr, CultureInfo.InvariantCulture);
 					currentline = currentline.Substring(sindex + 1);
 
 					int spindex = currentline.IndexOf(",");
@@ -105,7 +104,7 @@ namespace Privora
 					{
 						spriceStr = "0";
 					}
-					sprice = float.Parse(spriceStr);
+					sprice = float.Parse(spriceStr, CultureInfo.InvariantCulture);
 					currentline = currentline.Substring(spindex + 1);
 
 					int gindex = currentline.IndexOf(",");
@@ -127,7 +126,7 @@ namespace Privora
 					// repeats the same ids.
 					int stksid = ((i + 1));
 
-					// A new connection is opened for every line and never closed.
+					// A new connection is opened for every line and closed after its insert.
 					SqliteConnection conn = new SqliteConnection("Data Source=" + dbPath);
 					conn.Open();
 
@@ -156,6 +155,7 @@ namespace Privora
 							nCount2++;
 						}
 					}
+					conn.Close();
 				}
 			}
 			return nCount2;

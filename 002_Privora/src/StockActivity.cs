@@ -67,6 +67,7 @@ namespace Privora
 
         private Spinner spinner1;
         private List<string> mSuppliers;
+        private List<int> mSupplierids;
 
         /// <summary>
         /// Loads the display settings and the supplier names, then fills the card when an existing
@@ -81,6 +82,7 @@ namespace Privora
             SetActionBar(toolbar);
             ActionBar.Title = "Stock Card";
             mSuppliers = new List<string>();
+            mSupplierids = new List<int>();
 
             var connection = new SqliteConnection("Data Source=" + dbPath);
             connection.Open();
@@ -100,8 +102,8 @@ namespace Privora
             var command = connection.CreateCommand();
             command.CommandText = @"SELECT * FROM [suppliers]";
             
-            // The spinner holds supplier names in query order, so each entry's position is its
-            // only link back to a supplier row.
+            // The spinner holds supplier names in query order, and mSupplierids their ids at the
+            // same positions.
             using (var reader = command.ExecuteReader())
             {
                 while (reader.Read())
@@ -112,6 +114,7 @@ namespace Privora
                     supplierid = Convert.ToInt32(id);
                     names = reader["suppname"].ToString().Trim();
                     mSuppliers.Add(names);
+                    mSupplierids.Add(supplierid);
                 }
 
                 // The connection closes inside the using block, while the reader is still in
@@ -257,9 +260,8 @@ namespace Privora
                         textView14.Text = dMargin.ToString("F3");
                     }
                     
-                    // The database supplierid is used as the spinner position. This matches only
-                    // when supplier ids line up with their positions in the query order.
-                    spinner1.SetSelection(supplierid);
+                    // The spinner shows the supplier whose id the stock row holds.
+                    spinner1.SetSelection(mSupplierids.IndexOf(supplierid));
                 }
                 else
                 {
@@ -323,15 +325,15 @@ namespace Privora
                         StartActivity(new Android.Content.Intent(Application.Context, typeof(StocklistActivity)));
                     }
                 }
+                connection1.Close();
             }
         }
 
         private void Spinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             spinner1 = (Spinner)sender;
-            // For an ArrayAdapter the item id equals the position, so supplierid becomes the
-            // spinner index, not a value read from the suppliers table.
-            supplierid = (int)spinner1.GetItemIdAtPosition(e.Position);
+            // The chosen position is looked up in the suppliers' ids read with their names.
+            supplierid = mSupplierids[e.Position];
         }
 
         /// <summary>
@@ -401,6 +403,7 @@ namespace Privora
                             Toast.MakeText(this, "Error while trying to SAVE!", ToastLength.Short).Show();
                         }
                     }
+                    connection1.Close();
                 }
                 else
                 {
@@ -429,6 +432,7 @@ namespace Privora
                             StartActivity(new Android.Content.Intent(Application.Context, typeof(StocklistActivity)));
                         }
                     }
+                    connection.Close();
                 }
             }
         }

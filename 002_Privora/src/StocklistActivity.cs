@@ -111,11 +111,11 @@ namespace Privora
                     // The formatted strings built in this loop are never stored on Item. The
                     // adapter formats the raw numbers itself.
                     var rquantity = reader["quantity"];
-                    // A null quantity keeps the previous row's dquantity, because the field is not
-                    // reset on each pass. The same holds for dsprice and dcost.
+                    // A null quantity counts as 0. The same holds for dsprice and dcost.
                     if (String.IsNullOrEmpty(rquantity.ToString()))
                     {
                         sQuantity = "x 0.0";
+                        dquantity = 0;
                     }
                     else
                     {
@@ -128,6 +128,7 @@ namespace Privora
                     if (String.IsNullOrEmpty(rsprice.ToString()))
                     {
                         sSprice = cursymbol + "0.00";
+                        dsprice = 0;
                     }
                     else
                     {
@@ -141,6 +142,7 @@ namespace Privora
                     if (String.IsNullOrEmpty(rcost.ToString()))
                     {
                         sCost = cursymbol + "0.00";
+                        dcost = 0;
                     }
                     else
                     {

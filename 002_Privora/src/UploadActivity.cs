@@ -40,7 +40,7 @@ namespace Privora
         /// Test button: inserts one sample person if a connection is reported, otherwise shows a
         /// message and closes the screen.
         /// </summary>
-        private void Button1_Click(object sender, EventArgs e)
+        private async void Button1_Click(object sender, EventArgs e)
         {
             bool status = CheckInternet.CheckInternetConnection();
             if (status == true)
@@ -55,7 +55,7 @@ namespace Privora
                 {
                     using (MySqlConnection con = new MySqlConnection(Constants.connectionString))
                     {
-                        con.Open();
+                        await con.OpenAsync();
                         MySqlCommand cmd = new MySqlCommand();
 
                         cmd.CommandText = "INSERT INTO Persons (PersonID, LastName, FirstName) VALUES (@id, @lastname, @firstname)";
@@ -63,7 +63,7 @@ namespace Privora
                         cmd.Parameters.AddWithValue("@lastname", laststname);
                         cmd.Parameters.AddWithValue("@firstname", firststname);
                         cmd.Connection = con;
-                        rowcount = cmd.ExecuteNonQuery();
+                        rowcount = await cmd.ExecuteNonQueryAsync();
 
                         if (rowcount == 0)
                         {
@@ -90,10 +90,10 @@ namespace Privora
         /// Copies every local stock row to the remote table one insert at a time; no internet check
         /// is made here, unlike the test button.
         /// </summary>
-        private void Button2_Click(object sender, EventArgs e)
+        private async void Button2_Click(object sender, EventArgs e)
         {
-            // The upload runs on the UI thread, so the bar is shown and hidden within the same
-            // handler call.
+            // The server is awaited, not waited for on the UI thread, so the bar shows while the
+            // rows go up.
             progressBar1.Visibility = Android.Views.ViewStates.Visible;
             SqliteConnection sc = new SqliteConnection("Data Source=" + dbPath);
             sc.Open();
@@ -117,8 +117,9 @@ namespace Privora
                 {
                     descript = descript.Substring(0, 80);
                 }
-                // The local "sprice" column feeds dSprice/sprice despite the variable name; a null
-                // or empty cell skips assignment, so the previous row's price is sent again.
+                // Each row starts from 0, so an empty cell sends 0 and not the previous row's value.
+                sprice = 0; quantity = 0; supplierid = 0;
+                // The local "sprice" column feeds dSprice/sprice despite the variable name.
                 var objQuantity = sdr["sprice"];
                 if (!string.IsNullOrEmpty(objQuantity.ToString()))
                 {
@@ -128,8 +129,7 @@ namespace Privora
                     sprice = (float)dSprice;
                 }
 
-                // The local "quantity" column feeds dQuantity/quantity; as with price, an empty
-                // cell leaves the prior row's value in the field and it is uploaded unchanged.
+                // The local "quantity" column feeds dQuantity/quantity.
                 var objSprice = sdr["quantity"];
                 if (!string.IsNullOrEmpty(objSprice.ToString()))
                 {
@@ -137,8 +137,6 @@ namespace Privora
                     quantity = (float)dQuantity;
                 }
 
-                // An empty supplierid keeps the last non-empty value (0 only before any row set
-                // it), because supplierid is a class field shared across rows and clicks.
                 var objSupp = sdr["supplierid"];
                 if (!string.IsNullOrEmpty(objSupp.ToString()))
                 {
@@ -148,13 +146,13 @@ namespace Privora
                 uploadedon = DateTime.Now;
                 try
                 {
-                    // A new remote connection is opened and closed per row; one row failing does
-                    // not stop the loop unless Finish has been called and the activity ends.
+                    // A new remote connection is opened and closed per row; a failed row shows the
+                    // error, ends the screen and stops the loop.
                     using (MySqlConnection con = new MySqlConnection(Constants.connectionString))
                     {
 
                         string query = "INSERT INTO stock (codes, descript, sprice, quantity, supplierid, uploadedon) VALUES (@codes, @descript, @sprice, @quantity, @supplierid, @uploadedon)";
-                        con.Open();
+                        await con.OpenAsync();
                         MySqlCommand cmd = new MySqlCommand(query, con);
 
 
@@ -167,7 +165,7 @@ namespace Privora
 
                         cmd.Connection = con;
 
-                        rowcount = cmd.ExecuteNonQuery();
+                        rowcount = await cmd.ExecuteNonQueryAsync();
 
                         // Only a zero affected-row count is treated as failure; the activity
                         // closes but the loop still runs to the end of the reader.
@@ -183,6 +181,7 @@ namespace Privora
                 {
                     Toast.MakeText(this, string.Format("Error: {0} ocuured while upload stock data. Please try again.", ex), ToastLength.Long).Show();
                     this.Finish();
+                    break;
                 }
             }
             sc.Close();
@@ -194,7 +193,7 @@ namespace Privora
         /// Copies every local supplier row to the remote table one insert at a time, with no
         /// internet check beforehand.
         /// </summary>
-        private void Button3_Click(object sender, EventArgs e)
+        private async void Button3_Click(object sender, EventArgs e)
         {
 
             SqliteConnection sc = new SqliteConnection("Data Source=" + dbPath);
@@ -214,14 +213,14 @@ namespace Privora
                     {
 
                         string query = "INSERT INTO suppliers (supplierid, suppname) VALUES (@supplierid, @suppname)";
-                        con.Open();
+                        await con.OpenAsync();
                         MySqlCommand cmd = new MySqlCommand(query, con);
 
                         cmd.Parameters.AddWithValue("@supplierid", supplierid);
                         cmd.Parameters.AddWithValue("@suppname", suppname);
                         cmd.Connection = con;
 
-                        rowcount = cmd.ExecuteNonQuery();
+                        rowcount = await cmd.ExecuteNonQueryAsync();
 
                         if (rowcount == 0)
                         {
@@ -234,6 +233,7 @@ namespace Privora
                 {
                     Toast.MakeText(this, string.Format("Error: {0} ocuured while upload stock data. Please try again.", ex), ToastLength.Long).Show();
                     this.Finish();
+                    break;
                 }
             }
             sc.Close();

@@ -185,7 +185,7 @@ namespace Privora
                 checkBox5.Enabled = false; checkBox6.Enabled = false; checkBox7.Enabled = false; checkBox8.Enabled = false;
                 checkBox9.Enabled = false; checkBox10.Enabled = false; checkBox11.Enabled = false; checkBox12.Enabled = false;
 
-                checkBox5.Checked = false; checkBox6.Checked = false; checkBox11.Checked = false; checkBox12.Checked = false;
+                checkBox5.Checked = true; checkBox6.Checked = true; checkBox11.Checked = false; checkBox12.Checked = false;
             }
             else
             {
@@ -237,6 +237,7 @@ namespace Privora
                     StartActivity(new Intent(Android.App.Application.Context, typeof(UsersetActivity)));
                 }
             }
+            dbConn.Close();
 
         }
 
@@ -308,17 +309,19 @@ namespace Privora
             epassword = Company.Encode(password);
 
             string adminLevel = "Administrator";
-            //...LIMIT ADMINISTRATOR LEVELS TO BE THREE ...
+            //...LIMIT ADMINISTRATOR LEVELS TO BE THREE, THIS USER NOT COUNTED ...
             SqliteConnection dbConn2 = new SqliteConnection("Data Source=" + dbPath);
             dbConn2.Open();
             using (SqliteCommand firstCommand = dbConn2.CreateCommand())
             {
-                firstCommand.CommandText = "SELECT COUNT(*) FROM [staff] WHERE slevel = $sLevel";
+                firstCommand.CommandText = "SELECT COUNT(*) FROM [staff] WHERE slevel = $sLevel AND staffid <> $staffid";
                 firstCommand.Parameters.AddWithValue("$sLevel", adminLevel);
+                firstCommand.Parameters.AddWithValue("$staffid", staffid);
                 object count = firstCommand.ExecuteScalar();
                 nCount = Convert.ToInt32(count);
             }
-            if (nCount == 3)
+            dbConn2.Close();
+            if (nCount == 3 && slevel == adminLevel)
             {
                 Toast.MakeText(this, "System does not allow more than three Administrators", ToastLength.Long).Show();
                 Finish();
@@ -412,6 +415,7 @@ namespace Privora
                     }
                 }
             }
+            dbConn1.Close();
 
 
            

@@ -35,7 +35,13 @@ namespace Android.Bluetooth
 		public bool CancelDiscovery () => true;
 	}
 
-	public sealed class BluetoothClass : Java.Lang.Object { }
+	public enum MajorDeviceClass { Imaging = 0x0600, Uncategorized = 0x1F00 }
+
+	/// <summary>The stand-in phone knows no device's class.</summary>
+	public sealed class BluetoothClass : Java.Lang.Object
+	{
+		public MajorDeviceClass MajorDeviceClass => MajorDeviceClass.Uncategorized;
+	}
 
 	public sealed class BluetoothDevice : Java.Lang.Object
 	{

@@ -100,6 +100,8 @@ namespace Android.Widget
 
 		public override int Count => items.Count;
 		public override Java.Lang.Object GetItem (int position) => items [position] as Java.Lang.Object ?? new Java.Lang.String (items [position]?.ToString ());
+
+		public int GetPosition (Java.Lang.Object item) => items.FindIndex (i => i?.ToString () == item?.ToString ());
 	}
 
 	public class ArrayAdapter<T> : ArrayAdapter

@@ -68,6 +68,8 @@ namespace Java.Lang
 
 		public static explicit operator string (Object value) => value?.ToString ();
 
+		public static implicit operator Object (string value) => value == null ? null : new String (value);
+
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
 			=> (T) GetObject (handle, transfer, typeof (T));
 
