@@ -52,8 +52,8 @@ namespace Privora
             TextView tv9 = FindViewById<TextView>(Resource.Id.textView9);
             tv9.Click += TextView9_Click;
 
-            TextView tv2 = FindViewById<TextView>(Resource.Id.textView10);
-            tv2.Click += TextView10_Click;
+            TextView tv10 = FindViewById<TextView>(Resource.Id.textView10);
+            tv10.Click += TextView10_Click;
 
         }
         private void TextView9_Click(object sender, EventArgs e)
@@ -65,8 +65,8 @@ namespace Privora
         }
         private void TextView10_Click(object sender, EventArgs e)
         {
-            var email = new Intent(Android.App.Application.Context, typeof(WebsiteActivity));
-            StartActivity(email);
+            var website = new Intent(Android.App.Application.Context, typeof(WebsiteActivity));
+            StartActivity(website);
         }
 
     }

@@ -27,8 +27,8 @@ namespace Privora
             SqliteConnection conn = new SqliteConnection("Data Source=" + dbPath);
             string activity = Intent.GetStringExtra("activity");
 
-            Button botl = FindViewById<Button>(Resource.Id.button1);
-            botl.Click += (sender, e) =>
+            Button button1 = FindViewById<Button>(Resource.Id.button1);
+            button1.Click += (sender, e) =>
             {
                 EditText ed1 = FindViewById<EditText>(Resource.Id.inpass);
                 if (string.IsNullOrWhiteSpace(ed1.Text))
@@ -55,7 +55,6 @@ namespace Privora
                             dpassword = Login.Decode(epassword);
                             if (p1 == dpassword.Trim() && slevel == "Administrator")
                             {
-                                string staffid = reader["staffid"].ToString().Trim();
                                 nCount++;
                             }
                             

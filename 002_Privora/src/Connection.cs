@@ -41,7 +41,7 @@ namespace Privora
                 // The array runs strictly in order, so every CREATE TABLE must stay ahead of the
                 // INSERT that fills it. An INSERT placed before its table exists throws, and the
                 // remaining statements never run.
-                string[] insert =  { "CREATE TABLE [accounts] (inactive BOOLEAN , codes CHAR(4)  PRIMARY KEY, names CHAR(60) , category CHAR(60) , initial  CHAR(1)  )",
+                string[] statements =  { "CREATE TABLE [accounts] (inactive BOOLEAN , codes CHAR(4)  PRIMARY KEY, names CHAR(60) , category CHAR(60) , initial  CHAR(1)  )",
                 "CREATE TABLE [adjheader] (headerid INTEGER , types CHAR(12) , dates CHAR(20) , descript CHAR(40) , from_code CHAR(20) , to_code CHAR(20) )",
                 "CREATE TABLE [adjtrans] (adjno INTEGER , codes CHAR(20) , descript CHAR(70) , qty FLOAT(12,3) , sprice FLOAT(12,3) , special FLOAT(12,3) , cost FLOAT(12,3) , counted FLOAT(12,3) , variance FLOAT(12,3) )",
                 "CREATE TABLE [applications] (appid INTEGER  PRIMARY KEY, employeeid INTEGER , loantypeid INTEGER , curcode CHAR(3), dates CHAR(20), datear CHAR(20) , times CHAR(5) , timear CHAR(5) , amount  FLOAT(14,3)  , purpose VARCHAR(80), statuss VARCHAR(10), staffid INTEGER )",
@@ -163,7 +163,7 @@ namespace Privora
 
                 // Each statement executes on its own, with no surrounding transaction. If one
                 // throws, the rows and tables already created stay in the temporary file.
-                foreach (string s in insert)
+                foreach (string s in statements)
                 {
                     // Each statement gets its own command object from the open connection.
                     SqliteCommand myCommand = conn.CreateCommand();

@@ -67,17 +67,17 @@ namespace Privora
             var command1 = connection.CreateCommand();
             command1.CommandText = $"SELECT * FROM [currencies]";
 
-            using (var stockReader = command1.ExecuteReader())
+            using (var currencyReader = command1.ExecuteReader())
 
-                while (stockReader.Read())
+                while (currencyReader.Read())
                 {
-                    codes = stockReader["codes"].ToString().Trim();
-                    names = stockReader["names"].ToString().Trim();
-                    sRate = stockReader["rate"].ToString().Trim();
+                    codes = currencyReader["codes"].ToString().Trim();
+                    names = currencyReader["names"].ToString().Trim();
+                    sRate = currencyReader["rate"].ToString().Trim();
                     // Convert.ToDecimal parses with the current culture and throws on an empty or
                     // non-numeric rate. The value is then narrowed to float.
                     dRate = Convert.ToDecimal(sRate);
-                    symbols = stockReader["symbols"].ToString().Trim();                                
+                    symbols = currencyReader["symbols"].ToString().Trim();                                
 
                 mCurrencies.Add(new Currency { Codes = codes, Names = names, Rate = (float)dRate, Symbols = symbols });
                 }

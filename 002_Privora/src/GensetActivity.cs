@@ -27,7 +27,7 @@ namespace Privora
         String themes, letterheadlogo;
         int rowcount = 0, rowcount2 = 0;
         List<String> mCurrencies3; int pos1 = 0;
-        bool lok = false;
+        bool companySaved = false;
 
         TextView textView11, textView12; TextView textView13, textView14;
         TextView textView41, textView42, textView43, textView44, textView45;
@@ -212,21 +212,21 @@ namespace Privora
 
                 if (rowcount > 0)
                 {
-                    lok = true;
+                    companySaved = true;
                 }
                 else
                 {
                     Toast.MakeText(this, "Error while trying to SAVE!", ToastLength.Short).Show();
                     // On a failed company update, Finish is called but the method keeps running;
-                    // lok is still false, so genset is not written.
+                    // companySaved is still false, so genset is not written.
                     Finish();
                 }
             }
             connection1.Close();
 
-            // lok is never reset, so after one successful save, later taps still write genset even
-            // if the company update changes nothing.
-            if (lok)
+            // companySaved is never reset, so after one successful save, later taps still write
+            // genset even if the company update changes nothing.
+            if (companySaved)
             {
                 var connection2 = new SqliteConnection("Data Source=" + dbPath);
                 connection2.Open();

@@ -32,8 +32,8 @@ namespace Privora
             var dbPath = Connection.GetDbPath();
             var conn = new SqliteConnection("Data Source=" + dbPath);
 
-            var code3 = FindViewById<Button>(Resource.Id.buttonLogin);
-			code3.Click += delegate {
+            var buttonLogin = FindViewById<Button>(Resource.Id.buttonLogin);
+			buttonLogin.Click += delegate {
 
 				var upassword = FindViewById<EditText>(Resource.Id.editPassword);
 
@@ -46,8 +46,8 @@ namespace Privora
 				else
 				{
 					
-					var x = upassword.Text.Trim();
-					epassword = Company.Encode(x);
+					var password = upassword.Text.Trim();
+					epassword = Company.Encode(password);
 					
 					conn.Open();
 					SqliteCommand cmd = conn.CreateCommand();
@@ -74,7 +74,7 @@ namespace Privora
 						{
 							epassword = reader0["passwords"].ToString().Trim();
 							dpassword = Login.Decode(epassword);
-							if (x == dpassword.Trim())
+							if (password == dpassword.Trim())
 							{
 								sID = reader0["staffid"].ToString().Trim();
 								sName = reader0["names"].ToString().Trim();
@@ -137,12 +137,12 @@ namespace Privora
 					
 					menuno = p1.ToString() + p2.ToString() + p3.ToString() + p4.ToString() + p5.ToString() + p6.ToString() + r1.ToString() + r2.ToString() +r3.ToString() + r4.ToString() + r5.ToString() + r6.ToString();
 					
-					int dp = DateTime.Now.Day;
+					int day = DateTime.Now.Day;
 
 					conn.Open();
 					SqliteCommand cmd1 = conn.CreateCommand();
 					cmd1.CommandText = "SELECT * FROM [tips] WHERE internals = $nDate";
-					cmd1.Parameters.AddWithValue("$nDate", dp);
+					cmd1.Parameters.AddWithValue("$nDate", day);
 					SqliteDataReader reader1 = cmd1.ExecuteReader();
 					string tip = reader1["tip"].ToString().Trim();
 					conn.Close();

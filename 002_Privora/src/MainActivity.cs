@@ -38,22 +38,22 @@ namespace Privora
 
 			SetContentView(Resource.Layout.activity_main);
 			
-			var xtip = Intent.GetStringExtra("tip");
+			var tip = Intent.GetStringExtra("tip");
 			sID = Intent.GetStringExtra("sID");
-			var stfname = Intent.GetStringExtra("sName");
+			var staffName = Intent.GetStringExtra("sName");
 			menuno = Intent.GetStringExtra("menuno");
 
 			toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
 			SetActionBar(toolbar);
-			ActionBar.Title = "Privora POS - " + stfname;
+			ActionBar.Title = "Privora POS - " + staffName;
 			
-			var xQTtext = FindViewById<TextView>(Resource.Id.MtextView1);
-			var xqtidetl = FindViewById<TextView>(Resource.Id.MtextView2);
+			var tipTitle = FindViewById<TextView>(Resource.Id.MtextView1);
+			var tipText = FindViewById<TextView>(Resource.Id.MtextView2);
 
-			xQTtext.Text = "Quick Tip";
-			xqtidetl.Text = xtip;
+			tipTitle.Text = "Quick Tip";
+			tipText.Text = tip;
 			
-			xqtidetl.Click += TextView2_Click;
+			tipText.Click += TextView2_Click;
 			
 			if (!string.IsNullOrEmpty(menuno)) 
 				pmenu = menuno.Substring(0, 3);

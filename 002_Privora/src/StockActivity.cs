@@ -313,9 +313,9 @@ namespace Privora
                     commands1.CommandText = @"DELETE FROM [stock] WHERE stksid = $stksid";
 
                     commands1.Parameters.AddWithValue("$stksid", stksid);
-                    var ints1 = commands1.ExecuteNonQuery();
+                    var rows = commands1.ExecuteNonQuery();
 
-                    if (ints1 < 1)
+                    if (rows < 1)
                     {
                         Toast.MakeText(this, "Error while trying to Delete Stock Item!", ToastLength.Short).Show();
                     }
@@ -392,9 +392,9 @@ namespace Privora
                         command1.Parameters.AddWithValue("$quantity", quantity);
                         command1.Parameters.AddWithValue("$supplierid", supplierid);
 
-                        var int1 = command1.ExecuteNonQuery();
+                        var rows = command1.ExecuteNonQuery();
 
-                        if (int1 > 0)
+                        if (rows > 0)
                         {
                             StartActivity(new Android.Content.Intent(Application.Context, typeof(StocklistActivity)));
                         }
@@ -421,9 +421,9 @@ namespace Privora
                         command.Parameters.AddWithValue("$quantity", quantity);
                         command.Parameters.AddWithValue("$supplierid", supplierid);
 
-                        var int1 = command.ExecuteNonQuery();
+                        var rows = command.ExecuteNonQuery();
 
-                        if (int1 < 1)
+                        if (rows < 1)
                         {
                             Toast.MakeText(this, "Error while trying to SAVE!", ToastLength.Short).Show();
                         }
