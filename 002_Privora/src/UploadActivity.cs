@@ -26,12 +26,12 @@ namespace Privora
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_upload);
 
-            var btnGetStock = FindViewById<Button>(Resource.Id.button1);
-            btnGetStock.Click += Button1_Click;
+            var btnUploadTest = FindViewById<Button>(Resource.Id.button1);
+            btnUploadTest.Click += Button1_Click;
             var btnUploadStock = FindViewById<Button>(Resource.Id.button2);
-            btnUploadStock.Click += new System.EventHandler(Button2_Click);
+            btnUploadStock.Click += Button2_Click;
             var btnUploadSupp = FindViewById<Button>(Resource.Id.button3);
-            btnUploadSupp.Click += new System.EventHandler(Button3_Click);
+            btnUploadSupp.Click += Button3_Click;
             progressBar1 = FindViewById<ProgressBar>(Resource.Id.uploadsprogressbar);
             progressBar1.Visibility = Android.Views.ViewStates.Gone;
         }
@@ -49,8 +49,8 @@ namespace Privora
                 // Fixed sample values; pressing the test button twice inserts PersonID 1 again,
                 // which fails if PersonID is unique remotely.
                 int personId = 1;
-                string laststname = "Doe";
-                string firststname = "Jane";
+                string lastname = "Doe";
+                string firstname = "Jane";
                 try
                 {
                     using (MySqlConnection con = new MySqlConnection(Constants.connectionString))
@@ -60,8 +60,8 @@ namespace Privora
 
                         cmd.CommandText = "INSERT INTO Persons (PersonID, LastName, FirstName) VALUES (@id, @lastname, @firstname)";
                         cmd.Parameters.AddWithValue("@id", personId);
-                        cmd.Parameters.AddWithValue("@lastname", laststname);
-                        cmd.Parameters.AddWithValue("@firstname", firststname);
+                        cmd.Parameters.AddWithValue("@lastname", lastname);
+                        cmd.Parameters.AddWithValue("@firstname", firstname);
                         cmd.Connection = con;
                         rowcount = await cmd.ExecuteNonQueryAsync();
 
@@ -105,35 +105,31 @@ namespace Privora
                 // Codes are cut to at most 20 characters, e.g. a 25-character code keeps its first
                 // 20, so the value fits the remote column length this insert assumes.
                 codes = sdr["codes"].ToString().Trim();
-                bool s = codes.Length > 20;
-                if (s)
+                if (codes.Length > 20)
                 {
                     codes = codes.Substring(0, 20);
                 }
                 // Descriptions are cut to at most 80 characters for the same reason.
                 descript = sdr["descript"].ToString().Trim();
-                bool d = descript.Length > 80;
-                if (d)
+                if (descript.Length > 80)
                 {
                     descript = descript.Substring(0, 80);
                 }
                 // Each row starts from 0, so an empty cell sends 0 and not the previous row's value.
                 sprice = 0; quantity = 0; supplierid = 0;
-                // The local "sprice" column feeds dSprice/sprice despite the variable name.
-                var objQuantity = sdr["sprice"];
-                if (!string.IsNullOrEmpty(objQuantity.ToString()))
+                var objSprice = sdr["sprice"];
+                if (!string.IsNullOrEmpty(objSprice.ToString()))
                 {
-                    dSprice = Convert.ToDecimal(objQuantity);
+                    dSprice = Convert.ToDecimal(objSprice);
                     // The decimal is narrowed to float before sending, so values are stored with
                     // float precision.
                     sprice = (float)dSprice;
                 }
 
-                // The local "quantity" column feeds dQuantity/quantity.
-                var objSprice = sdr["quantity"];
-                if (!string.IsNullOrEmpty(objSprice.ToString()))
+                var objQuantity = sdr["quantity"];
+                if (!string.IsNullOrEmpty(objQuantity.ToString()))
                 {
-                    dQuantity = Convert.ToDecimal(objSprice);
+                    dQuantity = Convert.ToDecimal(objQuantity);
                     quantity = (float)dQuantity;
                 }
 
