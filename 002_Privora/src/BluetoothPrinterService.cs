@@ -423,8 +423,7 @@ namespace Privora
                 return false;
 
             // Create a BluetoothSocket
-            UUID uuid = UUID.FromString("00001101-0000-1000-8000-00805F9B34FB"); // Standard SerialPortService UUID
-            BluetoothSocket socket = device.CreateRfcommSocketToServiceRecord(uuid);
+            BluetoothSocket socket = device.CreateRfcommSocketToServiceRecord(SPP_UUID);
 
                 try
                 {
