@@ -324,7 +324,7 @@ namespace Privora
             {
                 // The result of the auto-discovery attempt is not used; the paired list below is
                 // shown regardless.
-                bool result = BluetoothPrinterService.ConnectToAutoDiscoveredPrinter();
+                BluetoothPrinterService.ConnectToAutoDiscoveredPrinter();
 
                 // Make sure bluetooth is on
                 if (mBluetoothAdapter == null || !(mBluetoothAdapter.IsEnabled))

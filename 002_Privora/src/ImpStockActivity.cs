@@ -82,15 +82,14 @@ namespace Privora
             if (result != null)
             {
 
-                string stocklistFile = result.FileName.ToString();
+                string stocklistFile = result.FileName;
                 textView3 = FindViewById<TextView>(Resource.Id.textView3);
                 textView3.Text = stocklistFile;
 
                 if (result.FileName.EndsWith("csv", StringComparison.OrdinalIgnoreCase))
                 {
-                    string fullPath = result.FullPath.ToString().Trim();
+                    string fullPath = result.FullPath.Trim();
                     
-                    stock = new DataTable();
                     // Assumes the first line is a header and every row has at least nine columns
                     // in the order indexed below.
                     stock = LoadCsvToDataTable(fullPath);

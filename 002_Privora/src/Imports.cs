@@ -42,7 +42,7 @@ namespace Privora
 					float quantity, cost, special, sprice;
 					int groupid;
 
-					string currentline = lines[i].ToString();
+					string currentline = lines[i];
 					// Fields are split on plain commas with no quote handling, and a line with
 					// fewer than nine fields makes Substring throw on a -1 index.
 					int index = currentline.IndexOf(",");
@@ -124,7 +124,7 @@ namespace Privora
 
 					// stksid is the 1-based line position after the header, so a second import
 					// repeats the same ids.
-					int stksid = ((i + 1));
+					int stksid = i + 1;
 
 					// A new connection is opened for every line and closed after its insert.
 					SqliteConnection conn = new SqliteConnection("Data Source=" + dbPath);

@@ -17,7 +17,7 @@ namespace Privora
 				char chrMessyChr = Convert.ToChar(chrMessy);
 				var chrMessySp = (int)chrMessyChr;
 
-				int chrCharpos = (int)chrMessySp - (3 + nCounter);
+				int chrCharpos = chrMessySp - (3 + nCounter);
 				char chrcharpos = Convert.ToChar(chrCharpos);
 				chrKey += Convert.ToString(chrcharpos);
 				nCounter = nCounter + 1;

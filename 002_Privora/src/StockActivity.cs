@@ -122,7 +122,7 @@ namespace Privora
                 connection.Close();
 
                 spinner1 = FindViewById<Spinner>(Resource.Id.spinner1);
-                spinner1.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(Spinner_ItemSelected);
+                spinner1.ItemSelected += Spinner_ItemSelected;
                 var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, mSuppliers);
                 adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
                 spinner1.Adapter = adapter;

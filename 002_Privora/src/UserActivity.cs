@@ -48,7 +48,7 @@ namespace Privora
 
             //...(  SPINNER )...
             Spinner spinner = FindViewById<Spinner>(Resource.Id.spinner1);
-            spinner.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(Spinner_ItemSelected);
+            spinner.ItemSelected += Spinner_ItemSelected;
             var adapter = ArrayAdapter.CreateFromResource(
             this, Resource.Array.Userlevel, Android.Resource.Layout.SimpleSpinnerItem);
 
