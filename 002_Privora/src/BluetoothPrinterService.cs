@@ -123,19 +123,19 @@ namespace Privora
                 hardSet.CommandText = "SELECT * FROM [hardset]";
                 var hardSetReader = hardSet.ExecuteReader();
                 hardSetReader.Read();
-                object vModel1 = hardSetReader["pos_printer1"];
-                if (!string.IsNullOrEmpty(vModel1.ToString()))
+                object vPrinter1 = hardSetReader["pos_printer1"];
+                if (!string.IsNullOrEmpty(vPrinter1.ToString()))
                 {
-                    printer1 = Convert.ToString(vModel1);
+                    printer1 = Convert.ToString(vPrinter1);
                 }
                 else
                 {
                     printer1 = "";
                 }
-                object vModel2 = hardSetReader["pos_printer2"];
-                if (!string.IsNullOrEmpty(vModel2.ToString()))
+                object vPrinter2 = hardSetReader["pos_printer2"];
+                if (!string.IsNullOrEmpty(vPrinter2.ToString()))
                 {
-                    printer2 = Convert.ToString(vModel2);
+                    printer2 = Convert.ToString(vPrinter2);
                 }
                 else
                 {
@@ -143,15 +143,15 @@ namespace Privora
                 }
 
                 // This value becomes the device address passed to ConnectToPrinter.
-                object vUseModel1 = hardSetReader["model1"];
-                if (!string.IsNullOrEmpty(vUseModel1.ToString()))
+                object vModel1 = hardSetReader["model1"];
+                if (!string.IsNullOrEmpty(vModel1.ToString()))
                 {
-                    model1 = Convert.ToString(vUseModel1);
+                    model1 = Convert.ToString(vModel1);
                 }
-                object vUseModel2 = hardSetReader["model2"];
-                if (!string.IsNullOrEmpty(vUseModel2.ToString()))
+                object vModel2 = hardSetReader["model2"];
+                if (!string.IsNullOrEmpty(vModel2.ToString()))
                 {
-                    model2 = Convert.ToString(vUseModel2);
+                    model2 = Convert.ToString(vModel2);
                 }
             }
             connection.Close();

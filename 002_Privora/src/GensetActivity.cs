@@ -26,7 +26,7 @@ namespace Privora
         String timeFormat, dateFormat, commasep;
         String themes, letterheadlogo;
         int rowcount = 0, rowcount2 = 0;
-        List<String> mCurrencies3; int pos1 = 0;
+        List<String> mCurrencies; int pos1 = 0;
         bool companySaved = false;
 
         TextView textView11, textView12; TextView textView13, textView14;
@@ -39,7 +39,7 @@ namespace Privora
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.genset);
 
-            mCurrencies3 = new List<string>();
+            mCurrencies = new List<string>();
 
             var connection1 = new SqliteConnection("Data Source=" + dbPath);
 
@@ -76,7 +76,7 @@ namespace Privora
                 while (reader21.Read())
                 {
                     codes = reader21["codes"].ToString().Trim();
-                    mCurrencies3.Add(codes);
+                    mCurrencies.Add(codes);
                 }
 
                 connection1.Close();
@@ -98,11 +98,11 @@ namespace Privora
 
                 connection1.Close();
 
-                if (mCurrencies3.Count > 0)
+                if (mCurrencies.Count > 0)
                 {
                     // IndexOf returns -1 when the saved curcode is not in the currencies list;
                     // with an empty list pos1 stays 0.
-                    pos1 = mCurrencies3.IndexOf(curcode);
+                    pos1 = mCurrencies.IndexOf(curcode);
                 }
 
                 textView11 = FindViewById<TextView>(Resource.Id.textView11);
@@ -134,35 +134,35 @@ namespace Privora
 
                 spinner1 = FindViewById<Spinner>(Resource.Id.spinner1);
                 spinner1.ItemSelected += Spinner1_ItemSelected;
-                var adapter6 = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, mCurrencies3);
-                adapter6.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                spinner1.Adapter = adapter6;
+                var adapter1 = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, mCurrencies);
+                adapter1.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                spinner1.Adapter = adapter1;
                 // Selecting pos1 triggers Spinner1_ItemSelected, which sets curcode from the list
                 // item at that position.
                 spinner1.SetSelection(pos1);
 
                 spinner2 = FindViewById<Spinner>(Resource.Id.spinner2);
                 spinner2.ItemSelected += Spinner2_ItemSelected;
-                var adapter3 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
-                adapter3.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                spinner2.Adapter = adapter3;
+                var adapter2 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
+                adapter2.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                spinner2.Adapter = adapter2;
 
                 spinner3 = FindViewById<Spinner>(Resource.Id.spinner3);
                 // Spinners 3 and 4 start on the second entry of theme_array, so that array needs
                 // at least two items.
                 int pos3 = 1;
                 spinner3.ItemSelected += Spinner3_ItemSelected;
-                var adapter4 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
-                adapter4.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                spinner3.Adapter = adapter4;
+                var adapter3 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
+                adapter3.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                spinner3.Adapter = adapter3;
                 spinner3.SetSelection(pos3);
 
                 spinner4 = FindViewById<Spinner>(Resource.Id.spinner4);
                 int pos4 = 1;
                 spinner4.ItemSelected += Spinner4_ItemSelected;
-                var adapter5 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
-                adapter5.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                spinner4 .Adapter = adapter5;
+                var adapter4 = ArrayAdapter.CreateFromResource(this, Resource.Array.theme_array, Android.Resource.Layout.SimpleSpinnerItem);
+                adapter4.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                spinner4 .Adapter = adapter4;
                 spinner4.SetSelection(pos4);
 
                 textView41 = FindViewById<TextView>(Resource.Id.textView41);

@@ -64,25 +64,25 @@ namespace Privora
                 SqliteCommand selectCommand = dbConn1.CreateCommand();
                 selectCommand.CommandText = "SELECT * FROM [staff] WHERE staffid = $staffid";
                 selectCommand.Parameters.AddWithValue("$staffid", staffid);
-                SqliteDataReader query = selectCommand.ExecuteReader();
-                query.Read();
-                names = query["names"].ToString().Trim();
-                address = query["address"].ToString().Trim();
-                mobile = query["mobile"].ToString().Trim();
-                epassword = query["passwords"].ToString().Trim();
-                slevel = query["slevel"].ToString().Trim();
-                if (!String.IsNullOrEmpty(query["p1"].ToString())) { p1 = Convert.ToInt32(query["p1"]); } else { p1 = 0; }
-                if (!String.IsNullOrEmpty(query["p2"].ToString())) { p2 = Convert.ToInt32(query["p2"]); } else { p2 = 0; }
-                if (!String.IsNullOrEmpty(query["p3"].ToString())) { p3 = Convert.ToInt32(query["p3"]); } else { p3 = 0; }
-                if (!String.IsNullOrEmpty(query["p4"].ToString())) { p4 = Convert.ToInt32(query["p4"]); } else { p4 = 0; }
-                if (!String.IsNullOrEmpty(query["p5"].ToString())) { p5 = Convert.ToInt32(query["p5"]); } else { p5 = 0; }
-                if (!String.IsNullOrEmpty(query["p6"].ToString())) { p6 = Convert.ToInt32(query["p6"]); } else { p6 = 0; }
-                if (!String.IsNullOrEmpty(query["r1"].ToString())) { r1 = Convert.ToInt32(query["r1"]); } else { r1 = 0; }
-                if (!String.IsNullOrEmpty(query["r2"].ToString())) { r2 = Convert.ToInt32(query["r2"]); } else { r2 = 0; }
-                if (!String.IsNullOrEmpty(query["r3"].ToString())) { r3 = Convert.ToInt32(query["r3"]); } else { r3 = 0; }
-                if (!String.IsNullOrEmpty(query["r4"].ToString())) { r4 = Convert.ToInt32(query["r4"]); } else { r4 = 0; }
-                if (!String.IsNullOrEmpty(query["r5"].ToString())) { r5 = Convert.ToInt32(query["r5"]); } else { r5 = 0; }
-                if (!String.IsNullOrEmpty(query["r6"].ToString())) { r6 = Convert.ToInt32(query["r6"]); } else { r6 = 0; }
+                SqliteDataReader reader = selectCommand.ExecuteReader();
+                reader.Read();
+                names = reader["names"].ToString().Trim();
+                address = reader["address"].ToString().Trim();
+                mobile = reader["mobile"].ToString().Trim();
+                epassword = reader["passwords"].ToString().Trim();
+                slevel = reader["slevel"].ToString().Trim();
+                if (!String.IsNullOrEmpty(reader["p1"].ToString())) { p1 = Convert.ToInt32(reader["p1"]); } else { p1 = 0; }
+                if (!String.IsNullOrEmpty(reader["p2"].ToString())) { p2 = Convert.ToInt32(reader["p2"]); } else { p2 = 0; }
+                if (!String.IsNullOrEmpty(reader["p3"].ToString())) { p3 = Convert.ToInt32(reader["p3"]); } else { p3 = 0; }
+                if (!String.IsNullOrEmpty(reader["p4"].ToString())) { p4 = Convert.ToInt32(reader["p4"]); } else { p4 = 0; }
+                if (!String.IsNullOrEmpty(reader["p5"].ToString())) { p5 = Convert.ToInt32(reader["p5"]); } else { p5 = 0; }
+                if (!String.IsNullOrEmpty(reader["p6"].ToString())) { p6 = Convert.ToInt32(reader["p6"]); } else { p6 = 0; }
+                if (!String.IsNullOrEmpty(reader["r1"].ToString())) { r1 = Convert.ToInt32(reader["r1"]); } else { r1 = 0; }
+                if (!String.IsNullOrEmpty(reader["r2"].ToString())) { r2 = Convert.ToInt32(reader["r2"]); } else { r2 = 0; }
+                if (!String.IsNullOrEmpty(reader["r3"].ToString())) { r3 = Convert.ToInt32(reader["r3"]); } else { r3 = 0; }
+                if (!String.IsNullOrEmpty(reader["r4"].ToString())) { r4 = Convert.ToInt32(reader["r4"]); } else { r4 = 0; }
+                if (!String.IsNullOrEmpty(reader["r5"].ToString())) { r5 = Convert.ToInt32(reader["r5"]); } else { r5 = 0; }
+                if (!String.IsNullOrEmpty(reader["r6"].ToString())) { r6 = Convert.ToInt32(reader["r6"]); } else { r6 = 0; }
 
 
                 dpassword = Login.Decode(epassword);
